@@ -51,16 +51,17 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             Load();
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.m_Started))
+            List<MonoBehaviour> behaviours = Behaviours();
+            foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.m_Started))
             {
                 behaviour.m_Started = true;
                 behaviour.Send("Start");
             }
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in behaviours)
             {
                 behaviour.Send("Update");
             }
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in behaviours)
             {
                 behaviour.ResumeCoroutines();
             }
