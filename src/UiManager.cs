@@ -56,7 +56,7 @@ public class UIManager : MonoBehaviour
                 // The tag is read from Hit.transform. That is the transform of the attached
                 // Rigidbody if there is one, otherwise the collider's own. The tags must be set on
                 // that object for these cases to match.
-                switch (Hit.transform.tag.ToString())
+                switch (Hit.transform.tag)
                 {
                     // Each case zeroes the seven other segments but leaves the hovered one
                     // untouched. Its alpha carries over between frames, which is what lets
