@@ -211,12 +211,12 @@ public class UIManager : MonoBehaviour
         // howMany 2 and a 0.02 s frame, a full rise takes 1 / (2 * 0.02) = 25 frames, whatever
         // alpha is. For example, alpha 0.5 gives 0.02 per frame. If alpha or howMany is 0, the
         // step is 0 and the segment stays where it is.
-        float time = howMany * Time.deltaTime * alpha;
+        float step = howMany * Time.deltaTime * alpha;
         if (a < term)
         {
             // Clamping to term makes a land exactly on term. That is why the exact float
             // comparison below succeeds rather than stepping past the peak.
-            a = Mathf.Clamp((a + time), 0, term);
+            a = Mathf.Clamp((a + step), 0, term);
             if (a == term)
             {
                 b_reverse = true;
@@ -228,7 +228,7 @@ public class UIManager : MonoBehaviour
             // happens if m_AlphaMaxWished is lowered below the current alpha. The segment then
             // fades down until it drops below the new peak and rises again. The upper clamp of 1
             // keeps alpha in the valid colour range.
-            a = Mathf.Clamp((a - (time * f_return_mult)), 0, 1.0f);
+            a = Mathf.Clamp((a - (step * f_return_mult)), 0, 1.0f);
             // Clamping at 0 makes a land exactly on 0, so this comparison is reached and the next
             // call rises again.
             if (a == 0)
