@@ -199,25 +199,25 @@ public class UIManager : MonoBehaviour
         // a and color are read before any write in this call, so both come from the same material
         // state.
         float a = mesh.material.color.a;
-        float term = alpha;
+        float target = alpha;
         Color color = mesh.material.color;
-        // While reversing, the target becomes 0. Then a < term can never hold, and every call
+        // While reversing, the target becomes 0. Then a < target can never hold, and every call
         // takes the fade-out branch until a reaches 0.
         if (b_reverse)
         {
-            term = 0;
+            target = 0;
         }
         // The step scales with alpha, so the time to reach the peak does not depend on alpha. With
         // howMany 2 and a 0.02 s frame, a full rise takes 1 / (2 * 0.02) = 25 frames, whatever
         // alpha is. For example, alpha 0.5 gives 0.02 per frame. If alpha or howMany is 0, the
         // step is 0 and the segment stays where it is.
         float step = howMany * Time.deltaTime * alpha;
-        if (a < term)
+        if (a < target)
         {
-            // Clamping to term makes a land exactly on term. That is why the exact float
+            // Clamping to target makes a land exactly on target. That is why the exact float
             // comparison below succeeds rather than stepping past the peak.
-            a = Mathf.Clamp((a + step), 0, term);
-            if (a == term)
+            a = Mathf.Clamp((a + step), 0, target);
+            if (a == target)
             {
                 b_reverse = true;
             }
