@@ -194,7 +194,7 @@ public class UIManager : MonoBehaviour
     /// mid-pulse therefore keeps the old direction. A new segment starting from 0 while b_reverse
     /// is true reaches 0 on the first frame and flips the field back to rising.
     /// </summary>
-    private void UpdateAlpha(MeshRenderer mesh, float alpha, float howMany)
+    private void UpdateAlpha(MeshRenderer mesh, float alpha, float speed)
     {
         // a and color are read before any write in this call, so both come from the same material
         // state.
@@ -208,10 +208,10 @@ public class UIManager : MonoBehaviour
             target = 0;
         }
         // The step scales with alpha, so the time to reach the peak does not depend on alpha. With
-        // howMany 2 and a 0.02 s frame, a full rise takes 1 / (2 * 0.02) = 25 frames, whatever
-        // alpha is. For example, alpha 0.5 gives 0.02 per frame. If alpha or howMany is 0, the
+        // speed 2 and a 0.02 s frame, a full rise takes 1 / (2 * 0.02) = 25 frames, whatever
+        // alpha is. For example, alpha 0.5 gives 0.02 per frame. If alpha or speed is 0, the
         // step is 0 and the segment stays where it is.
-        float step = howMany * Time.deltaTime * alpha;
+        float step = speed * Time.deltaTime * alpha;
         if (a < target)
         {
             // Clamping to target makes a land exactly on target. That is why the exact float
